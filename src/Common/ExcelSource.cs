@@ -105,10 +105,9 @@ namespace ExcelToWord.Common {
 					throw new NullReferenceException("current sheet");
 
 				ArrayList ret = new ArrayList();
-				// The upper bound is exclusive, so the sheet's last column is never read. Each
-				// cell is a separate COM call, so this loop touches nearly every column of the
+				// Each cell is a separate COM call, so this loop touches every column of the
 				// title row.
-				for (int chX = 1; chX < currentSheet.Columns.Count; ++chX) {
+				for (int chX = 1; chX <= currentSheet.Columns.Count; ++chX) {
 					Excel.Range range = (Excel.Range)currentSheet.Cells[titleRow, chX];
 					if (!string.IsNullOrEmpty(range.Text.ToString())) {
 						ret.Add(new ExcelTitle(range.Text.ToString(), chX));

@@ -85,6 +85,16 @@ namespace ExcelToWord.Common {
 			return xml;
 		}
 
+		/// <summary>
+		/// Appends a copy of the XML at the end of the document, through the \endofdoc bookmark.
+		/// </summary>
+		internal void AddXmlLast(string xml) {
+
+			Word.Range range = doc.Bookmarks.get_Item(ref oEndOfDoc).Range;
+			range.InsertXML(xml, ref missing);
+
+		}
+
 		internal Word.Range GetWholeDoc() {
 			return doc.Content.Duplicate;
 		}
@@ -195,17 +205,18 @@ namespace ExcelToWord.Common {
 
 			doc.Content.Find.ClearFormatting();
 
-			// String.Replace returns a new string, so replaceWithText itself is left unchanged
-			// here.
-			replaceWithText.Replace("\n", "^p");
+			// Word makes a paragraph mark of ^p.
+			replaceWithText = replaceWithText.Replace("\n", "^p");
 
 			Word.Range find = range;
+			int start = range.Start;
 			while (find != null) {
-				// Each pass searches the full original span again. A replacement that still
-				// contains findText is found again on the next pass.
-				find = Find(range.Start, range.End, true, findText);
+				// Each pass searches on after the text just replaced, so a replacement that
+				// contains findText is not found again.
+				find = Find(start, range.End, true, findText);
 				if (find != null) {
 					find.Text = replaceWithText.ToString();
+					start = find.End;
 				}
 			}
 

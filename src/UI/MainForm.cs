@@ -215,9 +215,7 @@ namespace ExcelToWord.UI
 				if(outputFile == string.Empty)
 				{
 					doc_save = manuallySave;
-					// This branch reads the check box directly, while the other branches use the
-					// showProcess copy taken on the UI thread.
-					output.NewDocument(showProcessCheckBox.Checked);
+					output.NewDocument(showProcess);
 				}
 				else if(File.Exists(outputFile))
 				{					
@@ -233,10 +231,10 @@ namespace ExcelToWord.UI
 				//	Getting the excel titles.
 				excelTitles = excel.Titles;
 				bool preIsEmptyRow = false;
-				// Rows run from excel.DataStartRow up to, but not including,
-				// excel.Cells.Rows.Count. Emptiness is judged only up to the column of the last
-				// title, so a row counts as empty only if every title column is empty.
-				for (int mRow = excel.DataStartRow; mRow < excel.Cells.Rows.Count; ++mRow)
+				// Rows run from excel.DataStartRow up to excel.Cells.Rows.Count. Emptiness is
+				// judged only up to the column of the last title, so a row counts as empty only
+				// if every title column is empty.
+				for (int mRow = excel.DataStartRow; mRow <= excel.Cells.Rows.Count; ++mRow)
 				{
 					bool isEmptyRow = excel.IsRowEmpty(mRow, excelTitles[excelTitles.Length-1].ColumnIdx);
 
