@@ -36,7 +36,7 @@ namespace ExcelToWord.Tests {
 				new object[] { "Name", "Amount", "Date" },
 				new object[] { "Ann", 1234.5, new DateTime(2024, 3, 1) },
 				new object[] { "Bob\nSmith", 2, new DateTime(2024, 3, 2) },
-				new object[] { "Cy", 3, new DateTime(2024, 3, 3) },
+				new object[] { "Cy {@Name}", 3, new DateTime(2024, 3, 3) },
 				new object[0],
 				new object[] { "Di", 4, new DateTime(2024, 3, 4) },
 				new object[0],
@@ -64,7 +64,7 @@ namespace ExcelToWord.Tests {
 				string[] copies = {
 					"Dear Ann,", "You owe 1,234.50 since 2024-03-01.",
 					"Dear Bob", "Smith,", "You owe 2.00 since 2024-03-02.",
-					"Dear Cy,", "You owe 3.00 since 2024-03-03.",
+					"Dear Cy {@Name},", "You owe 3.00 since 2024-03-03.",
 					"Dear Di,", "You owe 4.00 since 2024-03-04.",
 				};
 				Assert.Equal(new[] { "" }.Concat(copies), Files.Paragraphs(output));

@@ -172,7 +172,7 @@ namespace ExcelToWord.Common {
 
 					// The range is shrunk from the end until its text equals the search text
 					// exactly. If it never does, the range is returned with its last length tried.
-					for (int i = range.Start + text.Length; i < endOffset; ++i) {
+					for (int i = range.Start + text.Length; i <= endOffset; ++i) {
 
 						range.End = i;
 						txt = range.Text;
@@ -252,7 +252,7 @@ namespace ExcelToWord.Common {
 				ref forward, ref unknownParam, ref wrap, ref replaceWith,
 				ref wrapFind, ref format, ref replace, ref matchKashida, ref matchKashida);
 			if (found) {
-				style = (Word.Style)range.Find.Style;
+				style = (Word.Style)range.get_Style();
 			}
 
 			return style;

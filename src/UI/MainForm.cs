@@ -245,7 +245,11 @@ namespace ExcelToWord.UI
 					if (!isEmptyRow)
 					{
 						//	Add an whole empty template to the end
+						//	Keys are replaced in that copy alone, so no later row changes a value holding a key.
+						int copyStart = output.GetWholeDoc().End - 1;
 						output.AddXmlLast(wholeTemplateXml);
+						Microsoft.Office.Interop.Word.Range copy = output.GetWholeDoc();
+						copy.Start = copyStart;
 						//	Replace the specify text with excel value
 						foreach(Common.ExcelTitle title in excelTitles)
 						{
@@ -255,7 +259,7 @@ namespace ExcelToWord.UI
 							String key = "{@" + title.Name + "}";
 							// The cell's displayed Text is used, not its Value, so numbers and
 							// dates come out as formatted in the sheet.
-							output.Replace(key, excelRange.Text.ToString () , false);
+							output.Replace(copy, key, excelRange.Text.ToString () , false);
 							excelRange = null;
 						}
 						LogDelegate log = new LogDelegate(this.LogMessage);

@@ -17,6 +17,14 @@ namespace Microsoft.Office.Interop.Word {
 	public enum WdReplace { wdReplaceNone = 0 }
 
 	public class Style {
+		internal Style(string nameLocal) {
+			NameLocal = nameLocal;
+		}
+
+		/// <summary>
+		/// The style's id in the document, such as Heading1.
+		/// </summary>
+		public string NameLocal { get; }
 	}
 
 	public class Application {
@@ -146,6 +154,19 @@ namespace Microsoft.Office.Interop.Word {
 			File.WriteAllBytes(file, stream.ToArray());
 			path = file;
 			changed = false;
+		}
+
+		/// <summary>
+		/// The style of the paragraph that holds a position, by its id; Normal where it sets none.
+		/// </summary>
+		internal Style StyleAt(int position) {
+			foreach (W.Paragraph paragraph in Body.Descendants<W.Paragraph>()) {
+				position -= TextOf(paragraph).Length + 1;
+				if (position < 0) {
+					return new Style(paragraph.ParagraphProperties?.ParagraphStyleId?.Val?.Value ?? "Normal");
+				}
+			}
+			return null;
 		}
 
 		internal void Track(Range range) {
@@ -344,6 +365,13 @@ namespace Microsoft.Office.Interop.Word {
 			get { return find ?? (find = new Find(this)); }
 		}
 
+		/// <summary>
+		/// The style of the paragraph where the range starts.
+		/// </summary>
+		public object get_Style() {
+			return document.StyleAt(Start);
+		}
+
 		public Range Duplicate {
 			get { return new Range(document, Start, End); }
 		}
@@ -385,12 +413,9 @@ namespace Microsoft.Office.Interop.Word {
 		public bool Found { get; private set; }
 
 		/// <summary>
-		/// The style criterion.
+		/// No formatting criteria are kept, so there are none to clear.
 		/// </summary>
-		public object Style { get; set; }
-
 		public void ClearFormatting() {
-			Style = null;
 		}
 
 		/// <summary>
