@@ -238,19 +238,18 @@ namespace ExcelToWord.Common {
 			object matchSoundsLike = false;
 			object matchAllWordForms = false;
 			object forward = true;
-			object wrap = false;
 			object format = false;
-			object replace = false;
 			object matchKashida = false;
-			object wrapFind = Word.WdReplace.wdReplaceNone;
-			// This value is passed in the Execute slot that follows Forward.
-			object unknownParam = 1;
+			object matchDiacritics = false;
+			object matchAlefHamza = false;
+			object replace = Word.WdReplace.wdReplaceNone;
+			object wrap = Word.WdFindWrap.wdFindContinue;
 
 			bool found = range.Find.Execute(
 				ref findText1, ref matchCase, ref matchWholeWord,
 				ref matchWildcards, ref matchSoundsLike, ref matchAllWordForms,
-				ref forward, ref unknownParam, ref wrap, ref replaceWith,
-				ref wrapFind, ref format, ref replace, ref matchKashida, ref matchKashida);
+				ref forward, ref wrap, ref format, ref replaceWith,
+				ref replace, ref matchKashida, ref matchDiacritics, ref matchAlefHamza, ref matchAlefHamza);
 			if (found) {
 				style = (Word.Style)range.get_Style();
 			}

@@ -12,7 +12,7 @@ using W = DocumentFormat.OpenXml.Wordprocessing;
 
 namespace Microsoft.Office.Interop.Word {
 
-	public enum WdFindWrap { wdFindStop = 0 }
+	public enum WdFindWrap { wdFindStop = 0, wdFindContinue = 1 }
 
 	public enum WdReplace { wdReplaceNone = 0 }
 
