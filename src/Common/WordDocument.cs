@@ -81,8 +81,7 @@ namespace ExcelToWord.Common {
 		}
 
 		internal string CopyWholeXml() {
-			string xml = doc.Content.get_XML(false);
-			return xml;
+			return doc.Content.get_XML(false);
 		}
 
 		/// <summary>
@@ -215,7 +214,7 @@ namespace ExcelToWord.Common {
 				// contains findText is not found again.
 				find = Find(start, range.End, true, findText);
 				if (find != null) {
-					find.Text = replaceWithText.ToString();
+					find.Text = replaceWithText;
 					start = find.End;
 				}
 			}
