@@ -107,10 +107,10 @@ namespace ExcelToWord.Common {
 				ArrayList ret = new ArrayList();
 				// Each cell is a separate COM call, so this loop touches every column of the
 				// title row.
-				for (int chX = 1; chX <= currentSheet.Columns.Count; ++chX) {
-					Excel.Range range = (Excel.Range)currentSheet.Cells[titleRow, chX];
+				for (int col = 1; col <= currentSheet.Columns.Count; ++col) {
+					Excel.Range range = (Excel.Range)currentSheet.Cells[titleRow, col];
 					if (!string.IsNullOrEmpty(range.Text.ToString())) {
-						ret.Add(new ExcelTitle(range.Text.ToString(), chX));
+						ret.Add(new ExcelTitle(range.Text.ToString(), col));
 					}
 				}
 
