@@ -116,22 +116,21 @@ namespace ExcelToWord.Common {
 			range.Find.Text = text;
 			range.Find.Wrap = Word.WdFindWrap.wdFindStop;
 
-			object replaceWith = System.Type.Missing;
-			range.Find.Execute(ref replaceWith,
-			                   ref replaceWith,
-			                   ref replaceWith,
-			                   ref replaceWith,
-			                   ref replaceWith,
-			                   ref replaceWith,
-			                   ref replaceWith,
-			                   ref replaceWith,
-			                   ref replaceWith,
-			                   ref replaceWith,
-			                   ref replaceWith,
-			                   ref replaceWith,
-			                   ref replaceWith,
-			                   ref replaceWith,
-			                   ref replaceWith);
+			range.Find.Execute(ref missing,
+			                   ref missing,
+			                   ref missing,
+			                   ref missing,
+			                   ref missing,
+			                   ref missing,
+			                   ref missing,
+			                   ref missing,
+			                   ref missing,
+			                   ref missing,
+			                   ref missing,
+			                   ref missing,
+			                   ref missing,
+			                   ref missing,
+			                   ref missing);
 
 			// A Word match only counts if it lies inside the caller's range. Otherwise the slower
 			// scan over the plain text runs.
